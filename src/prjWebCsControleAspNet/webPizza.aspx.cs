@@ -250,8 +250,9 @@ namespace prjWebCsControleAspNet
                         message += "<li>" + obj.Text + "</li>";
                     }
                 }
-                message += "</ul>  a ete confirmee.<br />Merci de faire affaire avec LPH.";
+                message += "</ul>";
             }
+            message += "  a ete confirmee.<br />Merci de faire affaire avec LPH.";
             lblCommande.Text = message;
         }
     }

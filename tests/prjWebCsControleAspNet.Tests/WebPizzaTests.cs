@@ -90,7 +90,7 @@ namespace prjWebCsControleAspNet.Tests
         {
             navigateur.Changer("cboPizzas", "11");
             navigateur.Cliquer("btnCommander", "Commander");
-            Assert.Contains("Petite pizza Mexicaine sur une croute Normale(0$)<br />A ramasser au comptoir <br />Sans garnitures", navigateur.Html);
+            Assert.Contains("Petite pizza Mexicaine sur une croute Normale(0$)<br />A ramasser au comptoir <br />Sans garnitures  <br />  a ete confirmee.<br />Merci de faire affaire avec LPH.", navigateur.Html);
         }
     }
 }
