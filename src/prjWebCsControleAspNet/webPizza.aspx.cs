@@ -17,7 +17,6 @@ namespace prjWebCsControleAspNet
                 panCommande.Visible = false;
                 lblAdresse.Visible = false;
                 txtAdresse.Visible = false;
-                panPrix.Visible = false;
 
                 //Appel des méthodes pour remplir les dispositifs de liste
                 RemplirListePizzas();
@@ -134,7 +133,6 @@ namespace prjWebCsControleAspNet
         private void CalculerPrix()
         {
             decimal decPrixBase, decSousTotal, decPrixTaille, decPrixLivraison, decTotalGarnitures, decPrixCroute, DecTaxeTPS, DecTotalAPayer;
-            decPrixLivraison = 0;
             decTotalGarnitures = 0;
             decPrixCroute = 0;
 
