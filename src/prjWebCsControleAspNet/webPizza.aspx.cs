@@ -132,7 +132,7 @@ namespace prjWebCsControleAspNet
 
         private void CalculerPrix()
         {
-            decimal decPrixBase, decSousTotal, decPrixTaille, decPrixLivraison, decTotalGarnitures, decPrixCroute, DecTaxeTPS, DecTotalAPayer;
+            decimal decPrixBase, decSousTotal, decPrixTaille, decPrixLivraison, decTotalGarnitures, decPrixCroute, decTaxeTPS, decTotalAPayer;
             decTotalGarnitures = 0;
             decPrixCroute = 0;
 
@@ -142,11 +142,11 @@ namespace prjWebCsControleAspNet
 
             decPrixBase = decPrixBase * decPrixTaille;
 
-            foreach (ListItem obj in chkLstGarnitures.Items)
+            foreach (ListItem garniture in chkLstGarnitures.Items)
             {
-                if (obj.Selected)
+                if (garniture.Selected)
                 {
-                    decTotalGarnitures += Convert.ToDecimal(obj.Value);
+                    decTotalGarnitures += Convert.ToDecimal(garniture.Value);
                 }
             }
 
@@ -156,8 +156,8 @@ namespace prjWebCsControleAspNet
             }
             //Calcul des prix 
             decSousTotal = decPrixBase + decPrixLivraison + decTotalGarnitures + decPrixCroute;
-            DecTaxeTPS = decSousTotal * 0.15m;
-            DecTotalAPayer = decSousTotal + DecTaxeTPS;
+            decTaxeTPS = decSousTotal * 0.15m;
+            decTotalAPayer = decSousTotal + decTaxeTPS;
 
             //envoi des totaux à l'étiquette lblPrix
             lblPrix.Text = "Prix de base: " + decPrixBase.ToString() + "$<br/>";
@@ -166,9 +166,9 @@ namespace prjWebCsControleAspNet
             lblPrix.Text += "Croûte: " + decPrixCroute.ToString() + "$<br/>";
             lblPrix.Text += "<hr/>";
             lblPrix.Text += "Sous-total: " + decSousTotal.ToString("0.00") + "$<br/>";
-            lblPrix.Text += "Taxe (15%): " + DecTaxeTPS.ToString("0.00") + "$<br/>";
+            lblPrix.Text += "Taxe (15%): " + decTaxeTPS.ToString("0.00") + "$<br/>";
             lblPrix.Text += "<hr/>";
-            lblPrix.Text += "Total: " + DecTotalAPayer.ToString("0.00") + "$";
+            lblPrix.Text += "Total: " + decTotalAPayer.ToString("0.00") + "$";
 
 
         }
@@ -241,11 +241,11 @@ namespace prjWebCsControleAspNet
             {
                 message += "Avec les garnitures  <br /> <ul>";
                 //permet de savoir si l'item de la liste est selectionne
-                foreach (ListItem obj in chkLstGarnitures.Items)
+                foreach (ListItem garniture in chkLstGarnitures.Items)
                 {
-                    if (obj.Selected)
+                    if (garniture.Selected)
                     {
-                        message += "<li>" + obj.Text + "</li>";
+                        message += "<li>" + garniture.Text + "</li>";
                     }
                 }
                 message += "</ul>";
